@@ -1,0 +1,57 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class bar : MonoBehaviour
+{
+    public GameObject script_cash;
+    float dinheiro;
+
+    void Start()
+    {
+        dinheiro = script_cash.GetComponent<cash>().cash_;
+    }
+
+    void Update()
+    {
+
+    }
+
+    /// <summary>
+    /// A drink costs 30 and needs at least 30 cash. It plays "uidown" and hides this UI 2 seconds
+    /// later.
+    /// </summary>
+    public void U_bebida()
+    {
+        if (script_cash.GetComponent<cash>().cash_ >= 30)
+        {
+            gameObject.GetComponent<Animator>().SetTrigger("uidown");
+            StartCoroutine("Desativa_Ui");
+
+            script_cash.GetComponent<cash>().cash_ -= 30;
+        }
+    }
+
+    public void D_bebida()
+    {
+        if (dinheiro < 0)
+        {
+
+        }
+    }
+
+    public void T_bebida()
+    {
+        if (dinheiro < 0)
+        {
+
+        }
+    }
+
+    IEnumerator Desativa_Ui()
+    {
+        yield return new WaitForSeconds(2);
+
+        gameObject.SetActive(false);
+    }
+}

@@ -42,7 +42,7 @@ public abstract class Scene
     static object New(Type t, string name)
     {
         if (t.IsArray) return Enum(t.GetElementType(), name, 5);
-        if (t == typeof(GameObject)) return new GameObject(name);
+        if (t == typeof(GameObject)) return Obj(on: false);
         if (t == typeof(Transform)) return new GameObject(name).transform;
         if (t.IsSubclassOf(typeof(Component))) return Add(new GameObject(name), t);
         return t.IsSubclassOf(typeof(UnityEngine.Object)) ? Activator.CreateInstance(t) : null;

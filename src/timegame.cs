@@ -65,12 +65,12 @@ public class timegame : MonoBehaviour {
            
        }else
        {
-           // With no saved hour, the clock starts on day index 0 ("SEG") at 07:00.
+           // With no saved hour, the clock starts on day index 0 ("SEG") at 07:00 and saves both.
            Dia();
            day_int = 0;
            horas = 7;
-           PlayerPrefs.GetInt("hora", 7);
-           PlayerPrefs.GetInt("dia", 0);
+           PlayerPrefs.SetInt("hora", 7);
+           PlayerPrefs.SetInt("dia", 0);
            
        }
 

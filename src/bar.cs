@@ -5,11 +5,10 @@ using UnityEngine;
 public class bar : MonoBehaviour
 {
     public GameObject script_cash;
-    float dinheiro;
 
     void Start()
     {
-        dinheiro = script_cash.GetComponent<cash>().cash_;
+
     }
 
     void Update()
@@ -34,18 +33,12 @@ public class bar : MonoBehaviour
 
     public void D_bebida()
     {
-        if (dinheiro < 0)
-        {
-
-        }
+        U_bebida();
     }
 
     public void T_bebida()
     {
-        if (dinheiro < 0)
-        {
-
-        }
+        U_bebida();
     }
 
     IEnumerator Desativa_Ui()

@@ -495,12 +495,12 @@ public class inventario : MonoBehaviour
     }//exit
 
     /// <summary>
-    /// Toggles the panel. Showing it runs OnEnable, which calls Start, and Start sets ativa_ui back
-    /// to false.
+    /// Toggles the panel by whether it is shown; ativa_ui can't tell, as showing the panel runs
+    /// OnEnable, which calls Start, and Start sets ativa_ui back to false.
     /// </summary>
     public void Active()
     {
-        if (ativa_ui == true)
+        if (this.gameObject.activeSelf)
         {
             ativa_ui = false;
             this.gameObject.SetActive(false);

@@ -82,8 +82,7 @@ public class padaria : MonoBehaviour
                 fade_in_out.SetActive(true);
                 StartCoroutine("Emprego_teleporte");
 
-                // Salary is added here and again in Emprego_teleporte, so one shift adds salario
-                // twice to the counter, but only the first is saved.
+                // Salary is added to the counter and saved here, once a shift.
                 script_cash.GetComponent<cash>().cash_ += salario;
                 PlayerPrefs.SetInt("cash", script_cash.GetComponent<cash>().cash_);
                 PlayerPrefs.SetString("emprego", emprego);
@@ -149,7 +148,6 @@ public class padaria : MonoBehaviour
     {
 
         yield return new WaitForSeconds(3.5f);
-        script_cash.GetComponent<cash>().cash_ += salario;
         // Waits 3.5 s for the fade before moving the player.
         player.GetComponent<Transform>().localPosition = pos_emprego.transform.localPosition; 
         this.gameObject.SetActive(false);

@@ -52,7 +52,7 @@ public class interaoficina : MonoBehaviour
          if (other.gameObject.CompareTag("car1"))
         {
             // car_tag is set only on exit, so it holds the tag of the last car that left the zone.
-            car_tag = "car";
+            car_tag = "car1";
             ui_active.SetActive(false);
             
 

@@ -89,9 +89,9 @@ public class oficina : MonoBehaviour {
         {
             if (cash_panel.GetComponent<cash>().cash_ >= 100)
             {
-                // A colour equal to the one stored under "car_cor" is not charged and shows no
+                // A colour equal to the one already saved for this car is not charged and shows no
                 // message.
-                if (carro_cor != PlayerPrefs.GetString("car_cor"))
+                if (carro_cor != PlayerPrefs.GetString(carro_tag))
                 {
                     cash_panel.GetComponent<cash>().cash_ = cash - 100;
                     // Writes to the same "cash" key that savegame uses, so the charge persists.

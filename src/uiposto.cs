@@ -29,7 +29,7 @@ public class uiposto : MonoBehaviour
     private int dinheiro;
 
 
-    private void Enable(){
+    private void OnEnable(){
         Start();
         Update();
     }

@@ -18,10 +18,10 @@ public class portaocasa : MonoBehaviour
     {
         if(other.gameObject.CompareTag("Player"))
         {
-            ui_casaportao.SetActive(true);
-            // The id is set after SetActive, so the buyhouse Start run by OnEnable uses the
-            // earlier id.
+            // The id is set before SetActive, so the buyhouse Start run by OnEnable uses this
+            // gate's id.
             ui_casaportao.GetComponent<buyhouse>().casa_id = casa_id;
+            ui_casaportao.SetActive(true);
         }
     }
 

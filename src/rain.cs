@@ -40,7 +40,7 @@ public class rain : MonoBehaviour
                 ParaChuva();
             }
 
-                if (chovendo == false)
+                if (chovendo == false && timer > 0)
                 {
                    
                     Chove();
@@ -72,11 +72,13 @@ public class rain : MonoBehaviour
      void ParaChuva() {
 
         _obj_rain.SetActive(false);
-        // Clearing chovendo lets Update call Chove again.
+        // Clearing chovendo lets Update call Chove again once the wait is over.
         chovendo = false;
         if (somRain.isPlaying == true)
         {
             somRain.Stop();
+            // Restarts the wait, so the next rain comes after the same delay as the first.
+            timer = 0;
         }
 
         

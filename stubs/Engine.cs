@@ -75,13 +75,11 @@ namespace UnityEngine
         public static void Reset()
         {
             foreach (var g in world.ToList()) Object.Destroy(g);
-            world.Clear();
             routines.Clear();
             held.Clear();
             down.Clear();
             PlayerPrefs.DeleteAll();
             Time.timeScale = 1;
-            Time.time = 0;
             scaledTime = 0;
             quit = false;
             AudioListener.volume = 1;
@@ -99,7 +97,6 @@ namespace UnityEngine
         public static float deltaTime { get; internal set; }
         public static float unscaledDeltaTime { get; internal set; }
         public static float timeScale { get; set; } = 1;
-        public static float time { get => (float)Engine.scaledTime; internal set => Engine.scaledTime = value; }
     }
 
     public enum KeyCode { C, J, Q, U, PageUp, PageDown }

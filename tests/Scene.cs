@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -9,7 +8,8 @@ using Xunit;
 
 /// <summary>
 /// Builds scenes as Unity loads them: each object made inactive, its references set (those a test
-/// leaves out get fresh objects of their type), then activated. Each test starts a fresh game.
+/// leaves out get fresh objects of their type, plain objects hidden), then activated. Each test
+/// starts a fresh game.
 /// </summary>
 public abstract class Scene
 {

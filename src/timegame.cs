@@ -157,10 +157,11 @@ public class timegame : MonoBehaviour {
         }
 
 
-        // Midnight wraps the hour to 0 and advances the day, with 6 ("DOM") going back to 0.
+        // Past midnight the hour keeps what is over 24 (24 gives 0, 29 after sleeping gives 5) and
+        // the day advances once, with 6 ("DOM") going back to 0.
         if (horas > 23)
         {
-            horas = 0;
+            horas -= 24;
             if (day_int >= 6)
             {
                 day_int = 0;

@@ -32,8 +32,7 @@ public class trabalhos : MonoBehaviour
     {
 
         // Reread every frame, so the labels follow changes without reopening.
-        emprego = PlayerPrefs.GetString("emprego");
-        dados_emprego = PlayerPrefs.GetString("dado_emprego");
+        Start();
 
         txt_emprego.text = emprego;
         txt_dados_emprego.text = dados_emprego;

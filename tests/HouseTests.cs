@@ -82,14 +82,22 @@ public class HouseTests : Scene
     }
 
     [Fact]
-    public void Sleeping_hungry_at_40_or_less_leaves_hunger_as_it_is()
+    public void Sleeping_at_21_on_SEX_wakes_at_05_on_SAB_and_hungry_at_40_keeps_hunger()
     {
         PlayerPrefs.SetInt("fome", 40);
-        var ui = Home(out var door, out _);
+        PlayerPrefs.SetInt("hora", 21);
+        PlayerPrefs.SetInt("dia", 4);
+        var ui = Home(out var door, out var clock);
         Enter(door, Obj("Player"));
         Click(ui, "Dormir");
-        Run(3.3f);
+        Run(3.4f);
         Assert.Equal(40, Pref("fome"));
+        Assert.Equal(5, clock.horas);
+        Assert.Equal(5, Pref("hora"));
+        Assert.Equal(5, Pref("dia"));
+        Engine.Frame();
+        Assert.Equal("SÁB", clock.text_day.text);
+        Assert.StartsWith("05 : ", clock.text_hours_seconds.text);
     }
 
     [Fact]

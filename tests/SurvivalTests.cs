@@ -179,15 +179,19 @@ public class SurvivalTests : Scene
     }
 
     [Fact]
-    public void Job_labels_and_the_start_reminder_until_it_is_closed()
+    public void Job_labels_show_Nenhum_then_the_job_and_the_start_reminder_until_it_is_closed()
     {
+        var notice = Wire<notifica>(Obj(on: false));
+        notice.gameObject.SetActive(true);
+        var t = Make<trabalhos>(x => x.notification = notice.gameObject);
+        Engine.Frame();
+        Assert.Equal("Nenhum", t.txt_emprego.text);
+        Assert.Equal("Nenhum", t.txt_dados_emprego.text);
+
         PlayerPrefs.SetString("emprego", "Pedreiro");
         PlayerPrefs.SetString("dado_emprego", "Seg/Sex");
         PlayerPrefs.SetInt("emprego_start", 8);
-        var notice = Wire<notifica>(Obj(on: false));
-        notice.gameObject.SetActive(true);
         var quit = Make<noemprego>();
-        var t = Make<trabalhos>(x => x.notification = notice.gameObject);
         var e = Make<estatisticas>();
         Engine.Frame();
         Assert.False(quit.gameObject.activeSelf);

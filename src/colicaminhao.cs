@@ -114,7 +114,7 @@ public class colicaminhao : MonoBehaviour
             btn_finalizar.SetActive(false);
             player.GetComponent<Transform>().localPosition = player_pos.localPosition;
             PlayerPrefs.SetInt("cash", cash_player+this.cash);
-            cash_panel.GetComponent<cash>().cash_+= this.cash;
+            cash_panel.GetComponent<cash>().cash_ = cash_player+this.cash;
             player.GetComponent<entervehiclemobile>().dentro_carro = false;
             player.GetComponent<entervehiclemobile>().btn_porta = false;
             player.GetComponent<entervehiclemobile>().enter_car = false;

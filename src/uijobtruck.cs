@@ -18,8 +18,6 @@ public class uijobtruck : MonoBehaviour
 
     private void Update()
     {
-        // Overwrites the saved day with 3 every frame while this panel is active.
-        PlayerPrefs.SetInt("dia", 3);
     }
     private void Start()
     {

@@ -55,6 +55,9 @@ public class uitruck : MonoBehaviour
     {
         my_time = 60;
         divide = my_time;
+        _ganhou = false;
+        verifica_ativou = true;
+        caixa = 0;
         img_infoFAIL.SetActive(false);
         img_infoFINISH.SetActive(false);
 

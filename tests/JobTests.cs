@@ -158,12 +158,14 @@ public class JobTests : Scene
     }
 
     [Fact]
-    public void Truck_delivers_three_boxes_for_120_and_quits_after_leaving_the_truck()
+    public void Truck_delivers_three_boxes_for_120_quits_after_leaving_the_truck_and_works_again_next_day()
     {
         Hud(9, 0);
         var u = Truck(out var truck, out var mission, out var player);
         Click(u, "Candidatar");
         Assert.Equal("Caminhoneiro", PlayerPrefs.GetString("emprego"));
+        Engine.Frame();
+        Assert.Equal(0, Pref("dia"));
         Click(u, "Trabalhar");
         var load = truck.GetComponent<colicaminhao>();
         Assert.True(truck.activeSelf && mission.gameObject.activeSelf);
@@ -189,24 +191,44 @@ public class JobTests : Scene
         Click(load, "Desistir");
         Assert.Equal(load.player_pos.localPosition, player.transform.localPosition);
         Assert.Equal(1070, Pref("cash"));
+        Assert.Equal(1070, money.cash_);
         Assert.True(truck.GetComponent<Rigidbody>().isKinematic);
         Assert.False(truck.GetComponent<car>().enabled || truck.GetComponent<settruck>().enabled);
         Run(2.4f);
         Assert.False(truck.activeSelf);
         Assert.Null(GameObject.FindWithTag("entrega_box"));
+
+        PlayerPrefs.SetInt("dia", 1);
+        Engine.Frame();
+        u.gameObject.SetActive(true);
+        Click(u, "Trabalhar");
+        for (int i = 1; i <= 3; i++) Enter(load, GameObject.FindWithTag("entrega_box"));
+        Run(3.2f);
+        Assert.Equal("+$120,00", mission.txt_infopanel.text);
+        Assert.Equal(1190, money.cash_);
+        Assert.Equal(1190, Pref("cash"));
     }
 
     [Fact]
-    public void Truck_mission_fails_at_60_s_paying_40_a_box()
+    public void Truck_mission_fails_at_60_s_paying_40_a_box_delivered_in_that_mission()
     {
         Hud(9, 0);
         var u = Truck(out var truck, out var mission, out _);
         Click(u, "Trabalhar");
+        Engine.Frame();
         Enter(truck.GetComponent<colicaminhao>(), GameObject.FindWithTag("entrega_box"));
-        Run(60.1f);
+        Run(60);
         Assert.Equal("FRACASSOU!", mission.txt_infopanel.text);
         Run(1.6f);
         Assert.Equal("+$40,00", mission.txt_infopanel.text);
+        Assert.Equal(990, money.cash_);
+
+        PlayerPrefs.SetInt("dia", 1);
+        Engine.Frame();
+        u.gameObject.SetActive(true);
+        Click(u, "Trabalhar");
+        Run(61.7f);
+        Assert.Equal("+$0,00", mission.txt_infopanel.text);
         Assert.Equal(990, money.cash_);
     }
 

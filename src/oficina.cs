@@ -37,8 +37,8 @@ public class oficina : MonoBehaviour {
        uis_Desativa[1].SetActive(false);
         carro = intera_oficina.GetComponent<interaoficina>().carro;
         carro_tag = carro.GetComponent<savetuning>().car_tag;
-        // cash is a copy taken when the panel opens. Save checks the live value but subtracts 100
-        // from this copy.
+        // No colour is picked on opening; cash is taken here and after each charge.
+        carro_cor = "vazio";
         cash = cash_panel.GetComponent<cash>().cash_;
 
         txt_cash.text = "$" + cash_panel.GetComponent<cash>().cash_;
@@ -93,9 +93,9 @@ public class oficina : MonoBehaviour {
                 // message.
                 if (carro_cor != PlayerPrefs.GetString(carro_tag))
                 {
-                    cash_panel.GetComponent<cash>().cash_ = cash - 100;
+                    cash = cash_panel.GetComponent<cash>().cash_ -= 100;
                     // Writes to the same "cash" key that savegame uses, so the charge persists.
-                    PlayerPrefs.SetInt("cash", cash - 100);
+                    PlayerPrefs.SetInt("cash", cash);
                 
                     txt_comprado.SetActive(true);
                     img_compra.SetActive(true);

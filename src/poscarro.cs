@@ -12,9 +12,9 @@ public class poscarro : MonoBehaviour {
     string tag_carro;
      /// <summary>
      /// The tag comes from interaoficina on this same object. FindWithTag returns null if no object
-     /// carries it.
+     /// carries it. This runs on each enable, so each car sent out is placed.
      /// </summary>
-     private void Start() {
+     private void OnEnable() {
         tag_carro = gameObject.GetComponent<interaoficina>().car_tag;
         carro = GameObject.FindWithTag(tag_carro);
         StartCoroutine("Ui_desable");

@@ -56,9 +56,12 @@ public class uiposto : MonoBehaviour
         cash_gato.text = "-$0,00";
         gas_add.text = "+0 L";
         f_time = 0f;
+        int_litros_gas = 0;
+        int_cash_gasto = 0;
 
-        // The level is read from PlayerPrefs under the car's own key.
-        f_gasolina = PlayerPrefs.GetFloat(stg_savegas);
+        // The level is read from PlayerPrefs under the car's own key; a new car's tank, with
+        // nothing saved, is full, as in gasolina.
+        f_gasolina = PlayerPrefs.GetFloat(stg_savegas, 100);
 
         dinheiro = cash_panel.GetComponent<cash>().cash_;
     }
@@ -116,7 +119,7 @@ public class uiposto : MonoBehaviour
     }
     public void Abastecer(){
         // A press is ignored when the saved level is already 100 or more.
-        if(PlayerPrefs.GetFloat(stg_savegas) < 100)
+        if(PlayerPrefs.GetFloat(stg_savegas, 100) < 100)
         {
             if(abastcer == false)
             {
@@ -135,11 +138,12 @@ public class uiposto : MonoBehaviour
         }
     }
     private void Cobra(){
+        int_litros_gas += 3;
+        int_cash_gasto += 2;
+
         gas_add.text = "+" + int_litros_gas + " L";
         cash_gato.text = "-$" + int_cash_gasto + ",00";
         
-        int_litros_gas += 3;
-        int_cash_gasto += 2;
 
 
         cash i = cash_panel.GetComponent<cash>();

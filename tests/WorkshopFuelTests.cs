@@ -13,7 +13,7 @@ public class WorkshopFuelTests : Scene
         Engine.Frame();
     }
 
-    static savetuning Car() => Make<savetuning>(t => t.mat_car = new Material(), "car1");
+    static savetuning Car(int n = 1) => Make<savetuning>(t => { t.mat_car = new Material(); t.car_tag = "corcar" + n; }, "car" + n);
 
     oficina Workshop(out interaoficina zone, out tunioptions prompt)
     {
@@ -25,7 +25,7 @@ public class WorkshopFuelTests : Scene
     }
 
     [Fact]
-    public void Workshop_paints_a_car_for_100_and_sends_it_out()
+    public void Workshop_charges_100_a_new_colour_picked_in_that_visit_and_sends_each_car_out()
     {
         Hud(950);
         var car = Car();
@@ -49,6 +49,11 @@ public class WorkshopFuelTests : Scene
         Click(o, "Save");
         Assert.False(o.txt_comprado.activeSelf);
         Assert.Equal(850, money.cash_);
+        Click(o, "Paint_Amarelo");
+        Click(o, "Save");
+        Assert.Equal(750, money.cash_);
+        Assert.Equal(750, Pref("cash"));
+        Assert.Equal("amarelo", PlayerPrefs.GetString("corcar1"));
 
         Click(o, "Exit");
         Assert.Equal(1, Time.timeScale);
@@ -67,6 +72,20 @@ public class WorkshopFuelTests : Scene
         Assert.False(exit.cam_oficina.activeSelf);
         Run(2.1f);
         Assert.False(exit.enabled);
+
+        var second = Car(2);
+        Enter(zone, second.gameObject);
+        Click(prompt, "Sim");
+        Click(o, "Save");
+        Assert.Equal(750, money.cash_);
+        Assert.False(PlayerPrefs.HasKey("corcar2"));
+        Click(o, "Exit");
+        Leave(zone, second.gameObject);
+        exit.cam_oficina.SetActive(true);
+        exit.enabled = true;
+        Run(2.9f);
+        Assert.Equal(new Vector3(0, 0, 30), second.transform.position);
+        Assert.False(exit.cam_oficina.activeSelf);
     }
 
     [Fact]
@@ -108,7 +127,7 @@ public class WorkshopFuelTests : Scene
     static gasolina Tank(string key, string tag) => Make<gasolina>(g => { g.gas_car = key; g.panel_gasolina.AddComponent<uigas>(); }, tag);
 
     [Fact]
-    public void Pump_fills_3_for_2_cash_every_2_s_up_to_100_for_the_car_at_either_station()
+    public void Pump_fills_3_for_2_cash_every_2_s_up_to_100_for_the_car_at_either_station_counting_each_visit_and_a_new_car_is_full()
     {
         Hud(950);
         PlayerPrefs.SetFloat("gas_car2", 90);
@@ -120,6 +139,9 @@ public class WorkshopFuelTests : Scene
         Assert.Equal(1, one.verifica_posto);
         u.gameObject.SetActive(true);
         Engine.Frame();
+        Assert.Equal("100%", u.txt_gasolina.text);
+        Click(u, "Abastecer");
+        Assert.Equal("ABASTECER", u.txt_btn_gas.text);
         Click(u, "Exit");
         Leave(one, first.gameObject);
         Assert.Equal(0, one.verifica_posto);
@@ -134,16 +156,23 @@ public class WorkshopFuelTests : Scene
         Assert.Equal(93, PlayerPrefs.GetFloat("gas_car2"));
         Assert.Equal(948, money.cash_);
         Assert.Equal(948, Pref("cash"));
+        Assert.Equal("+3 L", u.gas_add.text);
+        Assert.Equal("-$2,00", u.cash_gato.text);
         Click(u, "Abastecer");
         Run(2.15f);
         Assert.Equal(93, PlayerPrefs.GetFloat("gas_car2"));
         Assert.Equal("ABASTECER", u.txt_btn_gas.text);
 
+        Click(u, "Exit");
+        u.gameObject.SetActive(true);
+        Engine.Frame();
         Click(u, "Abastecer");
         Run(9);
         Assert.Equal(100, PlayerPrefs.GetFloat("gas_car2"));
         Assert.Equal(100, second.gas);
         Assert.Equal(942, money.cash_);
+        Assert.Equal("+9 L", u.gas_add.text);
+        Assert.Equal("-$6,00", u.cash_gato.text);
         Assert.Equal("ABASTECER", u.txt_btn_gas.text);
         Click(u, "Abastecer");
         Assert.Equal("ABASTECER", u.txt_btn_gas.text);

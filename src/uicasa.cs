@@ -47,7 +47,8 @@ public class uicasa : MonoBehaviour
             player.GetComponent<Transform>().position = pos_dome2.position;
         }      
 
-        // Example: saved hour 20 becomes 28; timegame wraps it to 04 of the next day on its next frame.
+        // Example: saved hour 20 becomes 28; timegame wraps it to 04 of the next day on its next
+        // frame.
         obj_hora_data.GetComponent<timegame>().horas += 8;
 
         PlayerPrefs.SetInt("hora", hora + 8);

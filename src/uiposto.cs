@@ -140,10 +140,8 @@ public class uiposto : MonoBehaviour
     private void Cobra(){
         int_litros_gas += 3;
         int_cash_gasto += 2;
-
         gas_add.text = "+" + int_litros_gas + " L";
         cash_gato.text = "-$" + int_cash_gasto + ",00";
-        
 
 
         cash i = cash_panel.GetComponent<cash>();

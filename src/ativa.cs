@@ -25,7 +25,7 @@ public class ativa : MonoBehaviour
     void OnDisable()
     {
         objs_ativa[number_objts].SetActive(false);
-        number_objts -= 1;
+        if (number_objts > 0) number_objts -= 1;
         objs_ativa[number_objts].SetActive(false);
     }
 }

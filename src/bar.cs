@@ -28,6 +28,7 @@ public class bar : MonoBehaviour
             StartCoroutine("Desativa_Ui");
 
             script_cash.GetComponent<cash>().cash_ -= 30;
+            PlayerPrefs.SetInt("cash", script_cash.GetComponent<cash>().cash_);
         }
     }
 

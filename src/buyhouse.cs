@@ -83,6 +83,8 @@ public class buyhouse : MonoBehaviour
             cash_panel.GetComponent<cash>().cash_ -= 3000;
             PlayerPrefs.SetInt("cash", cash_panel.GetComponent<cash>().cash_);
             PlayerPrefs.SetString(name_house, name_house);
+            // Shows the gate buttons in place of the buy buttons, as for a house already owned.
+            Start();
         }
         else
         {

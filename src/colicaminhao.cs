@@ -37,8 +37,8 @@ public class colicaminhao : MonoBehaviour
     {
         _caixas = 0;
         cash = 0;
-        // Snapshot of saved cash; Desistir saves this plus the earnings, so changes made elsewhere
-        // in between are overwritten.
+        // Saved cash when the truck is enabled; Desistir adds the pay to the cash held instead, so
+        // changes made elsewhere in between stay.
         cash_player = PlayerPrefs.GetInt("cash");
         destroy_caixas = false;
         img_boxcheck.color = Color.white;
@@ -106,6 +106,8 @@ public class colicaminhao : MonoBehaviour
         // Quitting works only once the car component is disabled; otherwise a notice is shown.
         if (!gameObject.GetComponent<car>().enabled)
         {
+            // A mission that has ended (or is won) has already paid the boxes at its end.
+            bool pago = !obj_uituck.activeSelf || obj_uituck.GetComponent<uitruck>()._ganhou;
             gameObject.GetComponent<resettruck>().enabled = true;
             destroy_caixas = true;
             ui_Fadein.SetActive(true);
@@ -113,8 +115,8 @@ public class colicaminhao : MonoBehaviour
             ui_truck.SetActive(false);
             btn_finalizar.SetActive(false);
             player.GetComponent<Transform>().localPosition = player_pos.localPosition;
-            PlayerPrefs.SetInt("cash", cash_player+this.cash);
-            cash_panel.GetComponent<cash>().cash_ = cash_player+this.cash;
+            cash_panel.GetComponent<cash>().cash_ += pago ? 0 : this.cash;
+            PlayerPrefs.SetInt("cash", cash_panel.GetComponent<cash>().cash_);
             player.GetComponent<entervehiclemobile>().dentro_carro = false;
             player.GetComponent<entervehiclemobile>().btn_porta = false;
             player.GetComponent<entervehiclemobile>().enter_car = false;

@@ -62,9 +62,8 @@ public class gasolina : MonoBehaviour
                 btn_mecanico.SetActive(false);
             }
 
-            // The refuel alert shows at 45 or below, and is then also enabled on empty right after
-            // line 553 hides it.
-            if (gas_int <= 45)
+            // The refuel alert shows at 45 or below; on empty the tow button shows in its place.
+            if (gas_int <= 45 && gas_int > 0)
             {
                 alert_abasteca.SetActive(true);
             }

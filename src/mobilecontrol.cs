@@ -70,7 +70,7 @@ public class mobilecontrol : MonoBehaviour
         move = _joystick.Vertical;
 
         // cooldown dá ação correr
-        if (time_run >= 22)
+        if (time_run >= 22 && ativa_btn_run)
         {
             Obj_Image_Fillamount.SetActive(false);
             img_RunFillAmount.fillAmount = 0;

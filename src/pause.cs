@@ -28,10 +28,12 @@ public class pause : MonoBehaviour
 
     /// <summary>
     /// Undoes Start's hiding of entries 0 and 1 and closes entries 2–4, so Deativa_canvas needs
-    /// five entries.
+    /// five entries. The volume goes back to the saved "audio" choice (1 when none is saved).
     /// </summary>
     void OnDisable()
     {
+        AudioListener.volume = PlayerPrefs.GetInt("audio", 1);
+
         Deativa_canvas[0].SetActive(true);
         Deativa_canvas[1].SetActive(true);
 

@@ -43,15 +43,15 @@ public class uitruck : MonoBehaviour
     bool verifica_ativou = true;
 
     /// <summary>
-    /// Start is called again here so every re-enable restarts the timer and spawns a fresh set of
-    /// boxes.
+    /// Inicia runs here alone, not as Unity's Start as well, so every enable, the first included,
+    /// restarts the timer and spawns one fresh set of boxes.
     /// </summary>
     void OnEnable()
     {
-        Start();
+        Inicia();
     }
 
-    void Start()
+    void Inicia()
     {
         my_time = 60;
         divide = my_time;
@@ -95,8 +95,8 @@ public class uitruck : MonoBehaviour
         txt_time.text = my_time.ToString() + " S";
 
         // This runs every frame while the time is at or below zero, until the coroutine disables
-        // the object.
-        if(my_time <= 0)
+        // the object; once the reward is paid, the time running out does nothing.
+        if(my_time <= 0 && verifica_ativou)
         {
             Fracassou();
             Destroy(GameObject.FindGameObjectWithTag("entrega_box"));

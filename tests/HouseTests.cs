@@ -37,6 +37,8 @@ public class HouseTests : Scene
         Click(panel, "Buy_Casa");
         Assert.Equal(500, money.cash_);
         Assert.Equal(500, Pref("cash"));
+        Assert.False(panel.btn_buy[0].activeSelf || panel.btn_buy[1].activeSelf);
+        Assert.True(panel.btn_portao[0].activeSelf && panel.btn_portao[1].activeSelf);
         Leave(gate2, player);
         Enter(gate2, player);
         Assert.True(panel.btn_portao[0].activeSelf);

@@ -181,17 +181,20 @@ public class JobTests : Scene
             Assert.Equal("CONCLUÍDO: " + i + "/3", load.txt_concluido.text);
             Assert.Equal("+$" + 40 * i + ",00", load.txt_cash_.text);
         }
+        Assert.Null(GameObject.FindWithTag("entrega_box"));
         Run(3.2f);
         Assert.Equal("+$120,00", mission.txt_infopanel.text);
         Assert.False(mission.gameObject.activeSelf);
         Assert.Equal(1070, Pref("cash"));
+        // A drink bought before quitting stays paid: Desistir adds nothing the mission has paid.
+        Click(Make<bar>(x => { x.script_cash = money.gameObject; x.gameObject.AddComponent<Animator>(); }), "U_bebida");
 
         truck.GetComponent<vehicle_enable>().ativa_car_script = false;
         Engine.Frame();
         Click(load, "Desistir");
         Assert.Equal(load.player_pos.localPosition, player.transform.localPosition);
-        Assert.Equal(1070, Pref("cash"));
-        Assert.Equal(1070, money.cash_);
+        Assert.Equal(1040, Pref("cash"));
+        Assert.Equal(1040, money.cash_);
         Assert.True(truck.GetComponent<Rigidbody>().isKinematic);
         Assert.False(truck.GetComponent<car>().enabled || truck.GetComponent<settruck>().enabled);
         Run(2.4f);
@@ -202,11 +205,12 @@ public class JobTests : Scene
         Engine.Frame();
         u.gameObject.SetActive(true);
         Click(u, "Trabalhar");
+        Run(59); // won with a second left: the time running out pays nothing more
         for (int i = 1; i <= 3; i++) Enter(load, GameObject.FindWithTag("entrega_box"));
         Run(3.2f);
         Assert.Equal("+$120,00", mission.txt_infopanel.text);
-        Assert.Equal(1190, money.cash_);
-        Assert.Equal(1190, Pref("cash"));
+        Assert.Equal(1160, money.cash_);
+        Assert.Equal(1160, Pref("cash"));
     }
 
     [Fact]

@@ -147,6 +147,7 @@ public class MoneyTests : Scene
             Assert.False(b.gameObject.activeSelf);
         }
         Assert.Equal(860, money.cash_);
+        Assert.Equal(860, Pref("cash"));
 
         money.cash_ = 29;
         var poor = Make<bar>(x => { x.script_cash = money.gameObject; x.gameObject.AddComponent<Animator>(); });

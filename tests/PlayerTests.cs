@@ -57,6 +57,16 @@ public class PlayerTests : Scene
         Click(m, "Run_Up");
         Run(0.2f);
         Assert.False(m.run || Anim(m).GetBool("run"));
+
+        // Stopping as the 22 s run ends starts one rest: the next run still ends at 22 s.
+        Click(m, "Run_Down");
+        for (int i = 0; i < 2000 && m.img_RunFillAmount.fillAmount < 1; i++) Engine.Frame();
+        m._joystick.Release();
+        Run(5.1f);
+        m._joystick.Drag(new Vector2(0, 1));
+        Click(m, "Run_Down");
+        Run(22.5f);
+        Assert.False(m.run);
     }
 
     [Fact]
@@ -141,6 +151,7 @@ public class PlayerTests : Scene
         Assert.True(p.panel_pause.activeSelf);
 
         p.gameObject.SetActive(false);
+        Assert.Equal(1, AudioListener.volume);
         Assert.True(p.Deativa_canvas[0].activeSelf && p.Deativa_canvas[1].activeSelf);
         Assert.False(p.Deativa_canvas[2].activeSelf);
         Click(b, "Pause");
@@ -232,5 +243,9 @@ public class PlayerTests : Scene
         Run(3);
         Assert.False(fade.gameObject.activeSelf);
         Assert.True(screen.canvas.activeSelf);
+
+        for (int i = 0; i < 3; i++) { on.gameObject.SetActive(true); on.gameObject.SetActive(false); }
+        Assert.Equal(0, on.number_objts);
+        Assert.False(on.objs_ativa[0].activeSelf);
     }
 }

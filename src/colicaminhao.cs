@@ -21,14 +21,13 @@ public class colicaminhao : MonoBehaviour
     public GameObject[] desativa_objcts;
 
     private int cash;
-    private int cash_player;
     private bool destroy_caixas;
     
 
     
     private void OnEnable()
     {
-        // Resets counters, colours and the saved-cash snapshot every time the truck is re-enabled.
+        // Resets counters and colours every time the truck is re-enabled.
         Start();
     }
 
@@ -37,9 +36,6 @@ public class colicaminhao : MonoBehaviour
     {
         _caixas = 0;
         cash = 0;
-        // Saved cash when the truck is enabled; Desistir adds the pay to the cash held instead, so
-        // changes made elsewhere in between stay.
-        cash_player = PlayerPrefs.GetInt("cash");
         destroy_caixas = false;
         img_boxcheck.color = Color.white;
         img_boxchec2.color = Color.white;

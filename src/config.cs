@@ -23,19 +23,19 @@ public class config : MonoBehaviour
             switch (_graficos)
             {
                 case 0:
-                    Gradic_0();
+                    Grafico_0();
                     break;
 
                 case 1:
-                    Gradic_1();
+                    Grafico_1();
                     break;
 
                 case 2:
-                    Gradic_2();
+                    Grafico_2();
                     break;
 
                 case 3:
-                    Gradic_3();
+                    Grafico_3();
                     break;
             }
         }
@@ -118,22 +118,22 @@ public class config : MonoBehaviour
         gameObject.SetActive(false);
     }
 
-    void Gradic_0()
+    void Grafico_0()
     {
         dropdown_graficos.value = 0;
     }
 
-    void Gradic_1()
+    void Grafico_1()
     {
         dropdown_graficos.value = 1;
     }
 
-    void Gradic_2()
+    void Grafico_2()
     {
         dropdown_graficos.value = 2;
     }
 
-    void Gradic_3()
+    void Grafico_3()
     {
         dropdown_graficos.value = 3;
     }

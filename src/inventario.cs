@@ -258,10 +258,10 @@ public class inventario : MonoBehaviour
     {
         gameObject.GetComponent<AudioSource>().Play();
         // Started by name, so this string must match the coroutine method's name.
-        StartCoroutine("functionName");
+        StartCoroutine("Para_Audio_Comer");
     }
 
-    IEnumerator functionName()
+    IEnumerator Para_Audio_Comer()
     {
         // WaitForSeconds follows Time.timeScale, so at 0.3 the sound is cut after about 3.3 real
         // seconds.

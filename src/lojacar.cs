@@ -113,7 +113,7 @@ public class lojacar : MonoBehaviour
            txt_cash.text = "$"+cash+",00";
            
           
-           EntregaCaro();
+           EntregaCarro();
        }
        else
        {
@@ -137,7 +137,7 @@ public class lojacar : MonoBehaviour
            txt_cash.text = "$"+cash+",00";
            
            
-           EntregaCaro();           
+           EntregaCarro();           
        }
        else
        {
@@ -161,7 +161,7 @@ public class lojacar : MonoBehaviour
            txt_cash.text = "$"+cash+",00";
            
            
-           EntregaCaro();           
+           EntregaCarro();           
        }
        else
        {
@@ -172,7 +172,7 @@ public class lojacar : MonoBehaviour
     /// <summary>
     /// Delivers the car chosen by the last purchase; carro 0 leaves everything unchanged.
     /// </summary>
-    void EntregaCaro()
+    void EntregaCarro()
     {
         if(carro == 1)
         {

@@ -5,7 +5,7 @@ public class savegame : MonoBehaviour {
 
     public GameObject escript, cash_painel_script;
     
-    float valora;
+    float horas;
     int valorb;
     public UnityEngine.UI.Text txt;
 
@@ -19,9 +19,9 @@ public class savegame : MonoBehaviour {
 
     // Update is called once per frame
     void Update() {
-        txt.text = valora.ToString();
+        txt.text = horas.ToString();
         // The text shows the value read on the previous frame, because it is set before this read.
-        valora = PlayerPrefs.GetFloat("Horas");
+        horas = PlayerPrefs.GetFloat("Horas");
         
 
          if (Input.GetKey(KeyCode.Q))

@@ -41,14 +41,14 @@ public abstract class Scene
 
     static object New(Type t, string name)
     {
-        if (t.IsArray) return Enum(t.GetElementType(), name, 5);
+        if (t.IsArray) return NewArray(t.GetElementType(), name, 5);
         if (t == typeof(GameObject)) return Obj(on: false);
         if (t == typeof(Transform)) return new GameObject(name).transform;
         if (t.IsSubclassOf(typeof(Component))) return Add(new GameObject(name), t);
         return t.IsSubclassOf(typeof(UnityEngine.Object)) ? Activator.CreateInstance(t) : null;
     }
 
-    static Array Enum(Type t, string name, int n)
+    static Array NewArray(Type t, string name, int n)
     {
         var a = Array.CreateInstance(t, n);
         for (int i = 0; i < n; i++) a.SetValue(New(t, name + i), i);

@@ -99,8 +99,7 @@ public class entervehiclemobile : MonoBehaviour
             
                 // Places the player at the vehicle's exit point before collider and gravity come
                 // back, so the body does not start inside the car.
-                this.transform.position = new Vector3(carrinho.GetComponent<vehicle_enable>().pos_exit_car.position.
-                x,carrinho.GetComponent<vehicle_enable>().pos_exit_car.position.y,carrinho.GetComponent<vehicle_enable>().pos_exit_car.position.z);
+                this.transform.position = carrinho.GetComponent<vehicle_enable>().pos_exit_car.position;
             
             
                 this.gameObject.GetComponent<mobilecontrol>().enabled = true;

@@ -38,7 +38,7 @@ public class gasolina : MonoBehaviour
 
     void Update()
     {
-        img_gasolina.GetComponent<Image>().fillAmount = gas / 100;
+        img_gasolina.fillAmount = gas / 100;
         gas_int = (int)gas;
         text_gasolina.text = gas_int + "%";
         time += Time.deltaTime;

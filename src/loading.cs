@@ -31,8 +31,7 @@ public class loading : MonoBehaviour
             // 0–1. For example, 0.45 becomes 0.5 and shows "50%".
             progress = Mathf.Clamp01(operacao.progress / .9f);
             img_progressbar.fillAmount = progress;
-            float floatprog = progress * 100;
-            int_prog = (int)floatprog;
+            int_prog = (int)(progress * 100);
             txt_load.text = "" + int_prog + "%";
             yield return null;
         }

@@ -55,7 +55,6 @@ public class timegame : MonoBehaviour {
            if (horas < 6)
            {
             Noite();
-            ;
            }else if (horas > 18)
            {
                Noite();
@@ -175,7 +174,7 @@ public class timegame : MonoBehaviour {
                 PlayerPrefs.SetInt("dia", day_int);
 
 
-            } ;
+            }
             
             
         }
@@ -191,7 +190,7 @@ public class timegame : MonoBehaviour {
     {
         
         // Applied every frame, so values set by Dia or Noite take effect on the next Update.
-        luz.GetComponent<Light>().intensity = luz_intensity;
+        luz.intensity = luz_intensity;
 
         
 

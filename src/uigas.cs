@@ -52,17 +52,17 @@ public class uigas : MonoBehaviour
         // moved.
         if(tag_car == "gas_car1")
         {
-            car1.GetComponent<Transform>().position = new Vector3(pos_postogasolina.position.x, pos_postogasolina.position.y, pos_postogasolina.position.z);
+            car1.GetComponent<Transform>().position = pos_postogasolina.position;
         }
         
         if(tag_car == "gas_car2")
         {
-            car2.GetComponent<Transform>().position = new Vector3(pos_postogasolina.position.x, pos_postogasolina.position.y, pos_postogasolina.position.z);
+            car2.GetComponent<Transform>().position = pos_postogasolina.position;
         }
         
         if(tag_car == "gas_car3")
         {
-            car3.GetComponent<Transform>().position = new Vector3(pos_postogasolina.position.x, pos_postogasolina.position.y, pos_postogasolina.position.z);
+            car3.GetComponent<Transform>().position = pos_postogasolina.position;
         }        
     }
 }

@@ -21,7 +21,6 @@ public class uiposto : MonoBehaviour
 	private GameObject carro;
     private string stg_savegas;
     private float f_gasolina;
-    private float gasolina;
     private float f_time;
     private bool abastcer;
     private int int_litros_gas;
@@ -87,10 +86,9 @@ public class uiposto : MonoBehaviour
                 {
                     // The level can pass 100, e.g. 99 + 3 = 102; it is clamped to 100 at the top
                     // of the next frame, and the else branch saves 100.
-                    gasolina = f_gasolina + 3;
-                    carro.GetComponent<gasolina>().gas = gasolina;
-                    PlayerPrefs.SetFloat(stg_savegas, gasolina);
-                    f_gasolina = gasolina;
+                    f_gasolina += 3;
+                    carro.GetComponent<gasolina>().gas = f_gasolina;
+                    PlayerPrefs.SetFloat(stg_savegas, f_gasolina);
 
                     Cobra();
 
@@ -144,10 +142,9 @@ public class uiposto : MonoBehaviour
         cash_gato.text = "-$" + int_cash_gasto + ",00";
 
 
-        cash i = cash_panel.GetComponent<cash>();
         // This lowers the cash panel's value and keeps the same result locally, then saves it
         // under "cash".
-        dinheiro = i.cash_ -= 2;
+        dinheiro = cash_panel.GetComponent<cash>().cash_ -= 2;
         PlayerPrefs.SetInt("cash",dinheiro);
 
     }

@@ -33,7 +33,6 @@ public class uitruck : MonoBehaviour
     public Transform tfm_6;
 
     float my_time = 60;
-    float f_time;
     float divide;
 
     int _range_1;
@@ -88,8 +87,7 @@ public class uitruck : MonoBehaviour
 
     void Update()
     {
-        f_time = Time.deltaTime;
-        my_time -= f_time;
+        my_time -= Time.deltaTime;
         // The ring shows the time left as a fraction, e.g. 30 of 60 seconds gives a fill of 0.5.
         img_time.fillAmount = my_time / divide;
         txt_time.text = my_time.ToString() + " S";
